@@ -46,6 +46,7 @@ namespace QuickGolf
 
             isTimeShow = true;
             initFillAmount = 1;
+            menuHandler.Indicator.fillAmount = initFillAmount;
 
             // The indicator drains from its current fill to 0 over TimeCountDown seconds; e.g. 30
             // seconds drains about 0.033 per second.
