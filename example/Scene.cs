@@ -96,8 +96,8 @@ namespace QuickGolf.Example
 
             Fill(Make("SceneContext").AddComponent<GameInstaller>(),
                 ("ball", Ball), ("menuHandler", Menu), ("punchCursor", Cursor),
-                ("levelsManager", LevelsSettings), ("cameraCtrl", CameraSettings), ("menuStateTimerShow", TimerSettings),
-                ("menuStateTutorial", TutorialSettings), ("punchStateRotate", PunchSettings));
+                ("levelsSettings", LevelsSettings), ("cameraSettings", CameraSettings), ("timerShowSettings", TimerSettings),
+                ("tutorialSettings", TutorialSettings), ("punchRotateSettings", PunchSettings));
         }
 
         public static GameObject Make(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)

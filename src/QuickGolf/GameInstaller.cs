@@ -12,11 +12,11 @@ namespace QuickGolf
         [SerializeField] private MenuHandler menuHandler;
         [SerializeField] private PunchCursor punchCursor;
 
-        [SerializeField] private LevelsManager.Settings levelsManager;
-        [SerializeField] private CameraCtrl.Settings cameraCtrl;
-        [SerializeField] private MenuStateTimerShow.Settings menuStateTimerShow;
-        [SerializeField] private MenuStateTutorial.Settings menuStateTutorial;
-        [SerializeField] private PunchStateRotate.Settings punchStateRotate;
+        [SerializeField] private LevelsManager.Settings levelsSettings;
+        [SerializeField] private CameraCtrl.Settings cameraSettings;
+        [SerializeField] private MenuStateTimerShow.Settings timerShowSettings;
+        [SerializeField] private MenuStateTutorial.Settings tutorialSettings;
+        [SerializeField] private PunchStateRotate.Settings punchRotateSettings;
 
         public override void InstallBindings()
         {
@@ -24,11 +24,11 @@ namespace QuickGolf
             Container.BindInstance(menuHandler);
             Container.BindInstance(punchCursor);
 
-            Container.BindInstance(levelsManager);
-            Container.BindInstance(cameraCtrl);
-            Container.BindInstance(menuStateTimerShow);
-            Container.BindInstance(menuStateTutorial);
-            Container.BindInstance(punchStateRotate);
+            Container.BindInstance(levelsSettings);
+            Container.BindInstance(cameraSettings);
+            Container.BindInstance(timerShowSettings);
+            Container.BindInstance(tutorialSettings);
+            Container.BindInstance(punchRotateSettings);
 
             Container.Bind<LevelsManager>().AsSingle();
             Container.BindInterfacesAndSelfTo<CameraCtrl>().AsSingle();
