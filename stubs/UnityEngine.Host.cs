@@ -15,17 +15,15 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static int frameCount;
         internal static float time;
-        private static bool mouseDown;
-        private static bool mouseUp;
 
-        public static void PressMouse() => mouseDown = true;
-        public static void ReleaseMouse() => mouseUp = true;
+        public static void PressMouse() => Input.down = true;
+        public static void ReleaseMouse() => Input.up = true;
         public static void SetPlatform(RuntimePlatform platform) => Application.platform = platform;
 
         public static void UnloadScene()
         {
             objects.Clear();
-            mouseDown = mouseUp = false;
+            Input.down = Input.up = false;
         }
 
         public static void RunFrame(float deltaTime)
@@ -33,9 +31,6 @@ namespace UnityEngine
             frameCount++;
             time += deltaTime;
             Time.deltaTime = deltaTime;
-            Input.down = mouseDown;
-            Input.up = mouseUp;
-            mouseDown = mouseUp = false;
 
             var behaviours = objects.ToList().SelectMany(obj => obj.components.OfType<MonoBehaviour>()).ToList();
             bool Active(MonoBehaviour behaviour) => behaviour.gameObject.activeInHierarchy;
@@ -53,6 +48,7 @@ namespace UnityEngine
 
             foreach (var behaviour in behaviours.Where(b => b.started && Active(b))) behaviour.Call("Update");
             foreach (var behaviour in behaviours.Where(Active)) behaviour.StepCoroutines();
+            Input.down = Input.up = false;
         }
     }
 
