@@ -1,4 +1,5 @@
 // Stand-ins for the ad SDKs (AdMob, Chartboost, Unity Ads): no ads are served; each call logs what it does.
+// An AdMob interstitial finishes loading when the engine runs its next frame.
 // Which Unity Ads placements are ready, and what the viewer does with a video, are set by whoever drives them.
 using System;
 using System.Collections.Generic;
@@ -17,14 +18,15 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         private readonly string adUnitId;
-        private bool loaded;
+        private int loadFrame = -1;
+        private bool loaded => loadFrame >= 0 && Engine.frameCount > loadFrame;
 
         public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
 
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
-            Debug.Log("AdMob: interstitial " + adUnitId + " loaded");
+            loadFrame = Engine.frameCount;
+            Debug.Log("AdMob: interstitial " + adUnitId + " requested, loaded by the next frame");
         }
 
         public bool IsLoaded() => loaded;
@@ -32,7 +34,13 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             Debug.Log(loaded ? "AdMob: interstitial " + adUnitId + " shown" : "AdMob: interstitial " + adUnitId + " not loaded");
-            loaded = false;
+            loadFrame = -1;
+        }
+
+        public void Destroy()
+        {
+            loadFrame = -1;
+            Debug.Log("AdMob: interstitial " + adUnitId + " destroyed");
         }
     }
 }

@@ -103,15 +103,17 @@ namespace QuickGolf.Tests
             Assert.Contains("interstitial admob-ios-id shown", Logged(() =>
             {
                 new Scene();
-                Engine.RunFrame(0.1f);
+                RunFrames(2);
                 ads.AdmobShowinterstitial();
             }));
 
             Engine.SetPlatform(RuntimePlatform.Android);
             ads.InitAdmob(new InitData());
+            Assert.DoesNotContain("not loaded", Logged(ads.AdmobShowinterstitial));
+            RunFrames(1);
             Assert.Contains("interstitial admob-android-id shown", Logged(ads.AdmobShowinterstitial));
-            var again = Logged(ads.AdmobShowinterstitial);
-            Assert.Matches("admob-android-id loaded.*\\n.*admob-android-id shown", again);
+            RunFrames(1);
+            Assert.Contains("interstitial admob-android-id shown", Logged(ads.AdmobShowinterstitial));
         }
 
         [Fact]

@@ -46,18 +46,19 @@ namespace QuickGolf
             if (interstitial.IsLoaded())
             {
                 interstitial.Show();
+                // Preloads the next interstitial so a later show can find it loaded.
+                InterstitialRequest();
             }
             else
             {
-                // A freshly requested ad is usually not loaded yet, so this Show may display
-                // nothing.
+                // Nothing loaded to show this time; requests a new ad for a later show.
                 InterstitialRequest();
-                interstitial.Show();
             }
         }
 
         private void InterstitialRequest()
         {
+            if (interstitial != null) interstitial.Destroy();
             interstitial = new InterstitialAd(idInter);
 
             //Admob Inter ads implementation; 

@@ -23,12 +23,12 @@ namespace QuickGolf
 
             FieldL = Tools.FindEdgeMeshs(fieldsMeshes, Sides.LeftTop);
             var meshL = FieldL.GetComponent<MeshFilter>().sharedMesh;
-            if (meshL == null) Debug.LogError("meshL error: " + Name);
+            if (meshL == null) Debug.LogError("meshL error: " + level.name);
             MeshLVertices = meshL.vertices;
 
             FieldR = Tools.FindEdgeMeshs(fieldsMeshes, Sides.RightTop);
             var meshR = FieldR.GetComponent<MeshFilter>().sharedMesh;
-            if (meshR == null) Debug.LogError("meshR error: " + Name);
+            if (meshR == null) Debug.LogError("meshR error: " + level.name);
             MeshRVertices = meshR.vertices;
 
             LevelTrans = level;
