@@ -116,6 +116,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float PI = MathF.PI;
         public static float Sin(float f) => MathF.Sin(f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
     }

@@ -34,7 +34,7 @@ namespace QuickGolf
             LevelTrans = level;
 
             // True when the right edge field sits higher than the left, i.e. the segment climbs.
-            IsLevelUp = FieldR.position.y > FieldL.position.y ? true : false;
+            IsLevelUp = FieldR.position.y > FieldL.position.y;
 
             // Searches all descendants including the root; when several names match a prefix the
             // last one found wins.

@@ -76,7 +76,7 @@ namespace QuickGolf
             startTime += Time.deltaTime;
             // Adding pi/2 turns sine into cosine, so t runs 1 to 0 and back; e.g. with RotateSpeed
             // 2 it reaches qStart after about 1.57 seconds and returns after about 3.14.
-            punchDirHolder.rotation = Quaternion.Lerp(qStart, qEnd, (Mathf.Sin(startTime * settings.RotateSpeed + 1.5707964f) + 1) / 2);
+            punchDirHolder.rotation = Quaternion.Lerp(qStart, qEnd, (Mathf.Sin(startTime * settings.RotateSpeed + Mathf.PI / 2) + 1) / 2);
         }
 
         [System.Serializable]
