@@ -37,10 +37,10 @@ public class MenuTheme
                 // label.
                 foreach (Transform trans2 in trans)
                 {
-                    Text val = trans2.GetComponent<Text>();
-                    if (val != null)
+                    Text txt = trans2.GetComponent<Text>();
+                    if (txt != null)
                     {
-                        txtBtnCoins = val;
+                        txtBtnCoins = txt;
                         break;
                     }
                 }

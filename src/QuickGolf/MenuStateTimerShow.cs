@@ -64,8 +64,8 @@ namespace QuickGolf
             {
                 // Each frame picks a fresh random offset of at most ShakeIntensity around initPos;
                 // only x and y are used so the clock keeps its depth.
-                var shouldShake = initPos + UnityEngine.Random.insideUnitSphere * settings.ShakeIntensity;
-                menuHandler.Clock.position = new Vector3(shouldShake.x, shouldShake.y, menuHandler.Clock.position.z);
+                var shakePos = initPos + UnityEngine.Random.insideUnitSphere * settings.ShakeIntensity;
+                menuHandler.Clock.position = new Vector3(shakePos.x, shakePos.y, menuHandler.Clock.position.z);
             }
 
             // Fires once when the fill drops below StartShake, e.g. 0.3 means the last 30% of the
