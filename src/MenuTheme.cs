@@ -9,7 +9,6 @@ public class MenuTheme
 {
     private Text txtBtnCoins;
 
-    // Member variables
     private readonly Color32 colActiveBtn = new Color32(255, 205, 0, 255);
     private readonly Color32 colSelectBtn = Color.white;
 

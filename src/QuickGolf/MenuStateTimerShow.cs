@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityEngine.UI; // Importing the UI namespace for using Image component
-using Zenject; // Importing the Zenject framework for dependency injection
+using UnityEngine.UI;
+using Zenject;
 
 namespace QuickGolf
 {
@@ -27,7 +27,6 @@ namespace QuickGolf
         // Initial position of the clock
         private Vector3 initPos;
 
-        // Constructor
         public MenuStateTimerShow(Settings settings, MenuHandler menuHandler) : base(menuHandler)
         {
             this.settings = settings;
